@@ -1,0 +1,10 @@
+using UnityEngine;
+
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Has no members and adds no behaviour.
+/// </summary>
+public class ReplaceSelection : MonoBehaviour
+{
+}
