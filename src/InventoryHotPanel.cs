@@ -61,9 +61,8 @@ public class InventoryHotPanel : InventoryPanel {
 	 }
 
 	 public void UpdateItemsCount() {
-		  // items is cached on first access, so entries removed here or added later are not
-		  // reflected in the list while it is iterated.
-		  foreach (var it in items) {
+		  // A copy of the dictionary's items, so the removals below don't disturb the loop.
+		  foreach (var it in itemsDictionary.Values.ToList()) {
 				// Counts come from the gathered counter indexed by the item type's integer value.
 				var count = GameController.Instance.playerData.counterGathered[(int) it.type];
 				if (count > 0) {

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public enum ItemType
 {
+    None = -1,
+
     #region Weapon
 
     Fists,

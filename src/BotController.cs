@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BotController : MonoBehaviour {
+    public int healthCurrent;
+    public int healthMax;
+}

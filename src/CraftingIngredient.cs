@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public struct CraftingIngredient {
+    public ItemType type;
+    public int count;
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's survival state: the recipes in reach, what was gathered of each item type, and five
+/// stats, each kept within 0 and its maximum.
+/// </summary>
+public class PlayerData : MonoBehaviour {
+    public RecipeList recList;
+    public int[] counterGathered = new int[(int)ItemType.BMetalTrap + 1];
+    public float healthCurrent = 100, healthMax = 100;
+    public float energyCurrent = 100, energyMax = 100;
+    public float foodCurrent = 100, foodMax = 100;
+    public float waterCurrent = 100, waterMax = 100;
+    public float oxygenCurrent = 100, oxygenMax = 100;
+    public void ChangeHealth (float delta) {
+        healthCurrent = Mathf.Clamp (healthCurrent + delta, 0, healthMax);
+    }
+    public void ChangeStats (float health, float energy, float food, float water, float oxygen) {
+        ChangeHealth (health);
+        energyCurrent = Mathf.Clamp (energyCurrent + energy, 0, energyMax);
+        foodCurrent = Mathf.Clamp (foodCurrent + food, 0, foodMax);
+        waterCurrent = Mathf.Clamp (waterCurrent + water, 0, waterMax);
+        oxygenCurrent = Mathf.Clamp (oxygenCurrent + oxygen, 0, oxygenMax);
+    }
+}
