@@ -102,7 +102,6 @@ public class Scene
         if (bullet == null)
         {
             weapon.trigger = Make<Collider>("Trigger", weapon.gameObject);
-            weapon.trigger.isTrigger = true;
             weapon.trigger.enabled = false;
         }
         return weapon;
@@ -114,7 +113,6 @@ public class Scene
         bullet.tag = tag;
         var explosive = bullet.AddComponent<WGranade>();
         explosive.isBullet = true;
-        explosive.byPlayer = tag == "PlayerBullet";
         explosive.delay = 2;
         explosive.energy = 20;
         explosive.postEffect = Template("Explosion");
@@ -316,7 +314,7 @@ public class Scene
         boat.speed = 10;
         boat.speedRot = 2;
         boat.gameObject.AddComponent<Rigidbody>().useGravity = false;
-        boat.gameObject.AddComponent<Collider>().isTrigger = true;
+        boat.gameObject.AddComponent<Collider>();
         coin = At(MakeCoin(), 3, 0.5f, 0);
         pack = At(Make<HealthPack>("HealthPack"), 0, 0, 5);
         pack.addH = 50;
@@ -324,15 +322,15 @@ public class Scene
         pack.pos = player.transform;
         area = At(Make<CraftArea>("CraftArea"), -5, 0, 0);
         area.recList = RecipeList.Weapons;
-        area.gameObject.AddComponent<Collider>().isTrigger = true;
+        area.gameObject.AddComponent<Collider>();
         bed = At(Make<Sleeping>("Bed"), -5, 0, 5);
-        bed.gameObject.AddComponent<Collider>().isTrigger = true;
+        bed.gameObject.AddComponent<Collider>();
         mapPart = At(Make<PartOfMap>("MapPart"), 5, 0, 5);
         mapPart.iPart = 1;
         mapPart.mapa = map;
         mapPart.partmapa = mapCover;
         mapPart.coin = sndCoin;
-        mapPart.gameObject.AddComponent<Collider>().isTrigger = true;
+        mapPart.gameObject.AddComponent<Collider>();
         var palm = At(Make<TreeController>("Palm"), 8, 0, 8);
         palm.loot = new CraftingRecipe { result = ItemType.Coconut, ingredients = new[] { new CraftingIngredient { type = ItemType.Coconut, count = 1 } } };
         flower = Make<Flower>("Flower", palm.gameObject);

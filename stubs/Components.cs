@@ -83,7 +83,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         public float radius = 0.5f;
     }
 
@@ -97,12 +96,12 @@ namespace UnityEngine
     {
         public bool useGravity = true;
         public bool isKinematic;
-        public float mass = 1;
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
-        public void AddForce(Vector3 force) { velocity = velocity + force * (Engine.frameTime / mass); }
-        public void AddTorque(Vector3 torque) { angularVelocity = angularVelocity + torque * (Engine.frameTime / mass); }
+        // A unit mass, pushed for one physics step.
+        public void AddForce(Vector3 force) { velocity = velocity + force * Engine.frameTime; }
+        public void AddTorque(Vector3 torque) { angularVelocity = angularVelocity + torque * Engine.frameTime; }
 
         // One physics step: the body moves by its velocities; there is no ground, so no gravity.
         internal void Move()

@@ -105,17 +105,18 @@ namespace UnityEngine
                 Time.unscaledDeltaTime = frameTime;
                 Time.deltaTime = frameTime * Time.timeScale;
                 Time.time += Time.deltaTime;
+                // Start runs once, before the script's first update.
                 CallAll("Start", b => !b.started && (b.started = true));
-                CallAll("FixedUpdate", b => true);
+                CallAll("FixedUpdate", b => b.started);
                 foreach (var body in Live().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null)) body.Move();
-                CallAll("Update", b => true);
+                CallAll("Update", b => b.started);
                 foreach (var r in routines.ToArray().Where(r => !r.endOfFrame && r.frame < Time.frameCount && Time.time >= r.wake)) Step(r);
                 foreach (var v in invokes.ToArray().Where(v => Time.time >= v.next))
                 {
                     Call(v.owner, v.method, null);
                     v.next += v.rate;
                 }
-                CallAll("LateUpdate", b => true);
+                CallAll("LateUpdate", b => b.started);
                 foreach (var r in routines.ToArray().Where(r => r.endOfFrame)) Step(r);
                 foreach (var o in destroyQueue.ToArray()) Remove(o);
                 destroyQueue.Clear();
