@@ -38,8 +38,19 @@ public class InventoryItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 		  }
 	 }
 
+	 private Text _text;
+	 public Text text {
+		  get {
+				if (_text == null) {
+					 _text = GetComponentInChildren<Text>();
+				}
+
+				return _text;
+		  }
+	 }
+
 	 void Update() {
-		  GetComponentInChildren<Text>().text = showCount ? count.ToString() : "";
+		  text.text = showCount ? count.ToString() : "";
 	 }
 
 	 public void OnBeginDrag(PointerEventData eventData) {
