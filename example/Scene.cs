@@ -147,6 +147,9 @@ public class Scene
         setup.others = new[] { ItemType.Wood, ItemType.Stone, ItemType.Stick, ItemType.Fiber, ItemType.Flower, ItemType.Rope }
             .Select(t => Item<ItemStats>(t, ItemClass.Others, ItemUsingType.None))
             .Concat(new[] { Item<ItemStats>(ItemType.ClothShirt, ItemClass.Others, ItemUsingType.Equip), Item<ItemStats>(ItemType.Campfire, ItemClass.Others, ItemUsingType.Use) }).ToArray();
+        setup.others[0].hasMessageAfterLoot = setup.others[4].hasMessageAfterLoot = setup.others[4].oneTimeMessageAfterLoot = true;
+        setup.others[0].messageAfterLoot = "+1 Wood";
+        setup.others[4].messageAfterLoot = "You found a flower";
         loader = hub.AddComponent<DataLoader>();
         saver = hub.AddComponent<BuildSaver>();
         saver.builds = Enumerable.Range(0, 3).Select(i => new Build { it = ItemType.None }).ToArray();
@@ -191,8 +194,13 @@ public class Scene
             bar.BarBack = Make<Image>("Back", bar.gameObject).gameObject;
             bar.pmax = bar.pcur = 100;
         }
+        data.healthBar = bars[0];
+        data.energyBar = bars[1];
+        data.foodBar = bars[2];
+        data.waterBar = bars[3];
+        data.oxygenBar = bars[4];
         pc.wtxt = Texts("Ammo", game, 7);
-        journal = Make<LootJournal>("LootJournal", game);
+        journal = gc.lootJournal = Make<LootJournal>("LootJournal", game);
         Make<Text>("Text", journal.gameObject);
         gc.btnSleep = Make<Button>("btnSleep", game).gameObject;
         gc.btnSleep.SetActive(false);

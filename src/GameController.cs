@@ -31,6 +31,7 @@ public class GameController : MonoBehaviour {
     public GameObject joystick;
     public InventoryBackpack backpack;
     public InventoryItem inventoryItem;
+    public LootJournal lootJournal;
     public int botNum;
     public int maxBots = 3;
     public bool CanMakeBot () {
@@ -46,7 +47,8 @@ public class GameController : MonoBehaviour {
         joystick.SetActive (true);
     }
     /// <summary>
-    /// Counts one more of the type; the backpack shows the count, on a new item the first time.
+    /// Counts one more of the type; the backpack shows the count, on a new item the first time, and
+    /// the journal the type's message after loot, if it has one (a one-time message only once).
     /// </summary>
     public void LootTheItem (ItemType type) {
         var count = ++playerData.counterGathered [(int)type];
@@ -61,5 +63,10 @@ public class GameController : MonoBehaviour {
             backpack.AddItemButton (item);
         }
         InventoryHotPanel.Instance.UpdateItemsCount ();
+        var stats = ItemsSetup.Instance.itemsDictionary [type];
+        if (stats.hasMessageAfterLoot) {
+            lootJournal.AddText (stats.messageAfterLoot, true);
+            stats.hasMessageAfterLoot = !stats.oneTimeMessageAfterLoot;
+        }
     }
 }

@@ -22,6 +22,7 @@ public class InventoryHotPanel : InventoryPanel {
 					 // panel is ignored.
 					 if (itemsDictionary.Count < maxHotItemsCount && !itemsDictionary.ContainsKey(incomingItem.type)) {
 						  AddItemButton(incomingItem);
+						  UpdateItemCount(incomingItem.type, GameController.Instance.playerData.counterGathered[(int) incomingItem.type]);
 					 }
 				}
 		  }

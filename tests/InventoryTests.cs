@@ -38,12 +38,13 @@ public class InventoryTests
     [Fact]
     public void HotPanelTakesADropAndFollowsTheCount()
     {
-        var s = OpenInventory(ItemType.Coconut);
+        var s = OpenInventory(ItemType.Coconut, ItemType.Coconut);
         DragFromBackpack(s, ItemType.Coconut, s.hot);
         Assert.True(s.backpack.itemsDictionary.ContainsKey(ItemType.Coconut));
-        s.gc.LootTheItem(ItemType.Coconut);
         Assert.Equal(2, s.hot.itemsDictionary[ItemType.Coconut].count);
-        Assert.Equal(2, s.backpack.itemsDictionary[ItemType.Coconut].count);
+        s.gc.LootTheItem(ItemType.Coconut);
+        Assert.Equal(3, s.hot.itemsDictionary[ItemType.Coconut].count);
+        Assert.Equal(3, s.backpack.itemsDictionary[ItemType.Coconut].count);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using Analytics;
 using UnityEngine;
 using UnityEngine.UI;
@@ -94,20 +95,26 @@ public class UiTests
     }
 
     [Fact]
-    public void LootJournalShowsEachLineForItsTime()
+    public void LootJournalShowsEachLootMessageForItsTime()
     {
         var s = Scene.Build();
         Engine.Frame(60);
         Assert.False(s.journal.gameObject.activeSelf);
-        s.journal.AddText("Wood", true);
+        s.gc.LootTheItem(ItemType.Wood);
+        Assert.True(s.journal.gameObject.activeSelf);
         Engine.Frame(100);
-        s.journal.AddText("Stone");
-        Assert.Equal("Wood\nStone\n", s.journal.text.text);
+        s.gc.LootTheItem(ItemType.Flower);
+        Assert.Equal("+1 Wood\nYou found a flower\n", s.journal.text.text);
         Engine.Frame(50);
-        Assert.Equal("Stone\n", s.journal.text.text);
+        Assert.Equal("You found a flower\n", s.journal.text.text);
         Engine.Frame(200);
         Assert.False(s.journal.gameObject.activeSelf);
-        Assert.Empty(s.journal.messages);
+        // The flower's message is one-time; the wood's shows on every loot.
+        s.gc.LootTheItem(ItemType.Flower);
+        s.gc.LootTheItem(ItemType.Stone);
+        Assert.False(s.journal.gameObject.activeSelf);
+        s.gc.LootTheItem(ItemType.Wood);
+        Assert.Equal("+1 Wood\n", s.journal.text.text);
     }
 
     [Fact]
@@ -176,18 +183,20 @@ public class UiTests
     }
 
     [Fact]
-    public void StatBarFillsWithinItsMaximum()
+    public void StatBarsShowThePlayersStats()
     {
         var s = Scene.Build();
-        var bar = s.bars[0];
         Engine.Frame();
-        bar.SetMax(120);
-        bar.SetCurrent(30);
-        Assert.Equal(0.25f, bar.indicatorImage.fillAmount);
-        bar.SetMax(0);
-        bar.SetCurrent(500);
-        Assert.Equal(120, bar.pcur);
-        bar.SetCurrent(-5);
-        Assert.Equal(0, bar.indicatorImage.fillAmount);
+        s.pc.GetHit(30);
+        s.data.ChangeStats(0, -50, -25, -75, 0);
+        s.data.foodMax = 300;
+        Engine.Frame();
+        Assert.Equal(new[] { 70, 50, 75, 25, 100 }, s.bars.Select(b => b.pcur));
+        Assert.Equal(0.25f, s.bars[2].indicatorImage.fillAmount);
+        Assert.Equal(0.7f, s.bars[0].indicatorImage.fillAmount, 4);
+        // A zero maximum is ignored: the bar keeps its last one.
+        s.data.oxygenMax = 0;
+        Engine.Frame();
+        Assert.Equal(100, s.bars[4].pmax);
     }
 }
