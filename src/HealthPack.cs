@@ -28,11 +28,10 @@ public class HealthPack : MonoBehaviour
 
 		player.health += addH;
 
-        // Caps health at 1000, below the player's starting 10000, so picking a pack up at full
-        // health lowers it.
-        if (player.health > 1000)
+        // Caps health at the player's full 10000, the value Player.Start gives.
+        if (player.health > 10000)
         {
-            player.health = 1000;
+            player.health = 10000;
         }
 
         Destroy(gameObject);

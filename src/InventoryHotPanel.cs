@@ -44,8 +44,7 @@ public class InventoryHotPanel : InventoryPanel {
 
 
 	 /// <summary>
-	 /// Both branches assign the same value, so zero or negative counts are stored as is and the
-	 /// item stays.
+	 /// Sets the item's count; at zero or below the item leaves the panel and its button is destroyed.
 	 /// </summary>
 	 public void UpdateItemCount(ItemType type, int count) {
 		  if (itemsDictionary.ContainsKey(type)) {
@@ -54,7 +53,8 @@ public class InventoryHotPanel : InventoryPanel {
 					 if (count > 0) {
 						  it.count = count;
 					 } else {
-						  it.count = count;
+						  RemoveItem(it);
+						  Destroy(it.gameObject);
 					 }
 
 				}

@@ -23,8 +23,7 @@ public class MapaPosition : MonoBehaviour {
 		if (tr == null || pltr == null){
 			return;
 		}
-		// Uses x with kx and z with ky, while Update uses the axes the other way round.
-		tr.localPosition = new Vector3(pltr.position.x * kx + cx, pltr.position.z * ky + cy, 0);
+		tr.localPosition = new Vector3(pltr.position.z * kx + cx, pltr.position.x * ky + cy, 0);
 	}
 	
 	// Update is called once per frame

@@ -45,6 +45,12 @@ public class InventoryTests
         s.gc.LootTheItem(ItemType.Coconut);
         Assert.Equal(3, s.hot.itemsDictionary[ItemType.Coconut].count);
         Assert.Equal(3, s.backpack.itemsDictionary[ItemType.Coconut].count);
+        // At a zero count the item leaves the panel and its button goes.
+        var button = s.hot.itemsDictionary[ItemType.Coconut];
+        s.hot.UpdateItemCount(ItemType.Coconut, 0);
+        Engine.Frame();
+        Assert.False(s.hot.itemsDictionary.ContainsKey(ItemType.Coconut));
+        Assert.True(button == null);
     }
 
     [Fact]

@@ -43,11 +43,18 @@ public class WorldTests
     {
         var s = Scene.Build();
         Engine.Frame();
+        var second = Object.Instantiate(s.pack, new Vector3(0, 0, 20), Quaternion.identity);
         s.playerHealth.health = 900;
         s.player.transform.position = s.pack.transform.position;
         Engine.Frame(10);
         Assert.Equal(950, s.playerHealth.health);
         Assert.True(s.pack == null);
+        // Near full health a pack stops at the player's full 10000.
+        s.playerHealth.health = 9990;
+        s.player.transform.position = second.transform.position;
+        Engine.Frame(10);
+        Assert.Equal(10000, s.playerHealth.health);
+        Assert.True(second == null);
     }
 
     [Fact]
@@ -108,6 +115,13 @@ public class WorldTests
         Engine.Frame();
         Assert.Equal(100 * s.marker.kx + s.marker.cx, s.marker.transform.localPosition.x, 3);
         Assert.Equal(10 * s.marker.ky + s.marker.cy, s.marker.transform.localPosition.y, 3);
+        // Reopened after a move, the marker is placed before any frame runs.
+        var map = s.marker.transform.parent.gameObject;
+        map.SetActive(false);
+        s.player.transform.position = new Vector3(20, 0, -10);
+        map.SetActive(true);
+        Assert.Equal(-10 * s.marker.kx + s.marker.cx, s.marker.transform.localPosition.x, 3);
+        Assert.Equal(20 * s.marker.ky + s.marker.cy, s.marker.transform.localPosition.y, 3);
     }
 
     [Fact]
