@@ -3,7 +3,7 @@ using System.Linq;
 
 /// <summary>
 /// Runs in the editor. Ticking doIt swaps every object for a prefab instance at the same pose,
-/// parented here.
+/// parented here; the array then holds the instances.
 /// </summary>
 [ExecuteInEditMode]
 public class ChangeObjectToPrefab : MonoBehaviour {
@@ -26,6 +26,7 @@ public class ChangeObjectToPrefab : MonoBehaviour {
 				g.name = prefab.name;
 				g.transform.parent = transform;
 				DestroyImmediate(objects[i].gameObject);
+				objects[i] = g.transform;
 			}
 
 			doIt = false;

@@ -32,10 +32,10 @@ public class LootJournal : MonoBehaviour {
 	public float slowUpdateRate = 1f;
 	
 	/// <summary>
-	/// The list starts empty, so the loop below never runs; the first tick is one slowUpdateRate
-	/// after start.
+	/// Runs when the journal first turns active, before a message that turns it on is added, so the
+	/// list is empty and the loop below never runs; the first tick is one slowUpdateRate after that.
 	/// </summary>
-	private void Start(){
+	private void Awake(){
 		if (messages.Count > 0){
 			messages.Clear();
 		}

@@ -13,6 +13,7 @@ public class WGranade : MonoBehaviour
 	public bool isBullet;
 	public GameObject explSnd;
 	public bool byPlayer;
+	bool exploded;
 
 
 	void Start () 
@@ -30,6 +31,9 @@ public class WGranade : MonoBehaviour
 
 	void Explossion()
 	{
+		// Destroy waits for the frame's end, so a second contact or the timer must not explode it again.
+		if(exploded) return;
+		exploded = true;
 		Instantiate(postEffect, transform.position, Quaternion.Euler(Vector3.zero));
 		Instantiate(explSnd, transform.position, Quaternion.Euler(Vector3.zero));
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("Player");

@@ -51,6 +51,14 @@ public class InventoryTests
         Engine.Frame();
         Assert.False(s.hot.itemsDictionary.ContainsKey(ItemType.Coconut));
         Assert.True(button == null);
+        // A refresh takes an item whose gathered count is zero off the panel, and the next passes it by.
+        DragFromBackpack(s, ItemType.Coconut, s.hot);
+        s.data.counterGathered[(int)ItemType.Coconut] = 0;
+        s.gc.LootTheItem(ItemType.Wood);
+        Engine.Frame();
+        s.gc.LootTheItem(ItemType.Wood);
+        Assert.False(s.hot.itemsDictionary.ContainsKey(ItemType.Coconut));
+        Assert.Equal(0, s.hot.transform.childCount);
     }
 
     [Fact]

@@ -98,8 +98,9 @@ public class UiTests
     public void LootJournalShowsEachLootMessageForItsTime()
     {
         var s = Scene.Build();
+        // The journal starts hidden, so its first message turns it on before it has run.
+        s.journal.gameObject.SetActive(false);
         Engine.Frame(60);
-        Assert.False(s.journal.gameObject.activeSelf);
         s.gc.LootTheItem(ItemType.Wood);
         Assert.True(s.journal.gameObject.activeSelf);
         Engine.Frame(100);
