@@ -22,7 +22,7 @@ public class BotHPBar : MonoBehaviour {
     void Update () {
         if (rend.isVisible) {
             // Integer health is cast first, so 30 of 120 gives 0.25, not 0.
-            percentage = (float)bot.healthCurrent / (float)bot.healthMax;
+            percentage = (float)bot.healthCurrent / bot.healthMax;
             redBar.localScale = new Vector3 (percentage, redBar.localScale.y, redBar.localScale.z);
             // White fills the remainder: red 0.25 leaves white 0.75.
             whiteBar.localScale = new Vector3 (1 - percentage, redBar.localScale.y, redBar.localScale.z);

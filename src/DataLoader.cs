@@ -45,14 +45,14 @@ public class DataLoader : MonoBehaviour {
                 for (int i = 0; i < strLines.Length; i++) {
                     strLine = strLines [i].Split (new char[] { '\t' });
                     // Enum.Parse throws when a name is not an ItemType member.
-                    recipes [i].result = (ItemType)(int)System.Enum.Parse (typeof(ItemType), strLine [0]);
+                    recipes [i].result = (ItemType)System.Enum.Parse (typeof(ItemType), strLine [0]);
                 }
             }
             if (k == 200) {
                 for (int i = 0; i < strLines.Length; i++) {
                     strLine = strLines [i].Split (new char[] { '\t' });
                     for (int ib = 0; ib < (strLine.Length-1)/2; ib++) {
-                        recipes [i].ingredients [ib].type = (ItemType)(int)System.Enum.Parse (typeof(ItemType), strLine [ib*2+1]);
+                        recipes [i].ingredients [ib].type = (ItemType)System.Enum.Parse (typeof(ItemType), strLine [ib*2+1]);
                         recipes [i].ingredients [ib].count = int.Parse(strLine [ib*2+2]);
                     }
                 }

@@ -228,7 +228,7 @@ public class ShootingBotController : MonoBehaviour
         }
 
 		// Ragdoll faces 180 degrees yaw with up to 5 degrees random tilt.
-		var rag = ((GameObject)(Instantiate(BotRagDoll, transform.position,Quaternion.Euler(new Vector3(Random.Range(-5f,5f), 180f, Random.Range(-5f,5f))))));
+		var rag = (GameObject)Instantiate(BotRagDoll, transform.position,Quaternion.Euler(new Vector3(Random.Range(-5f,5f), 180f, Random.Range(-5f,5f))));
 		rag.GetComponent<MaterialChanger>().ChandeMaterial(meshObj.material);
     }
 

@@ -29,7 +29,7 @@ public class StatBar : MonoBehaviour{
 		}
 		// Values are clamped to 0..pmax, so e.g. 30 of 120 fills 0.25; pmax of 0 gives NaN or
 		// infinity.
-		dx = ((float)pcur)/((float)pmax);
+		dx = (float)pcur/pmax;
 		if (dx > 1){
 			dx = 1;
 		}else if (dx < 0){
@@ -47,7 +47,7 @@ public class StatBar : MonoBehaviour{
 
 	// Update is called once per frame
 	private void Update () {
-		dx = ((float)pcur)/((float)pmax);
+		dx = (float)pcur/pmax;
 		if (dx > 1){
 			dx = 1;
 		}else if (dx < 0){
