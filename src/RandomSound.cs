@@ -16,10 +16,9 @@ public class RandomSound : MonoBehaviour
 	
 	IEnumerator Play()
 	{
-		var l = sounds.Length;
 		// The upper bound is exclusive, so any index in the array can come up; an empty array
 		// throws.
-		var r = Random.Range(0, l);
+		var r = Random.Range(0, sounds.Length);
 		snd.clip = sounds[r];
 		yield return new WaitForSeconds(1.0f);
 		snd.Play();
